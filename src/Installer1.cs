@@ -46,9 +46,9 @@ namespace VistaCallerIDMCEInstaller
                 RegisterXMLPath = Environment.GetFolderPath(Environment.SpecialFolder.System).Replace("system32", "");
                 RegisterXMLPath += @"ehome\Registration.xml";
 
-                // Process.Start returns without waiting for the registration to finish, and the
-                // XML path goes unquoted, so a path with spaces splits into several arguments.
-                Process.Start(RegisterMCEAppPath, " /allusers " + RegisterXMLPath);
+                // Process.Start returns without waiting for the registration to finish; the
+                // XML path is quoted, so a path with spaces stays one argument.
+                Process.Start(RegisterMCEAppPath, " /allusers \"" + RegisterXMLPath + "\"");
 
             }
             catch (Exception ex)
@@ -74,7 +74,7 @@ namespace VistaCallerIDMCEInstaller
 
                 // The /u flag makes the same tool remove the registration made in Commit, using
                 // the same XML file.
-                string cmd = "/u /allusers " + RegisterXMLPath;
+                string cmd = "/u /allusers \"" + RegisterXMLPath + "\"";
 
                 Process.Start(RegisterMCEAppPath, cmd);
             }
